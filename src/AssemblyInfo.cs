@@ -1,0 +1,6 @@
+namespace DeepL.Models.TextTranslation
+{
+    class AssemblyInfo
+    {
+    }
+}
